@@ -104,7 +104,7 @@ public static class Scenes
 
 		timer = new GameObject ("timer").AddComponent<TimerrCountDown> ();
 		timer.text = timer.gameObject.AddComponent<Text> ();
-		timer.Seconds = 300;
+		timer.Seconds = 60;
 		timer.Timeout = Panel ("time out panel", false);
 		timer.garhe = Panel ("race panel", true);
 		score = new GameObject ("score").AddComponent<Score> ();
