@@ -53,11 +53,11 @@ public class Score : MonoBehaviour
 	}
 	public void highScore()
 	{
-		if(score > highscore)
+		if(CurrentScore > highscore)
 		{
-			highscore = score;
+			highscore = CurrentScore;
 			//Save new highscore using player prefs
-			PlayerPrefs.SetInt("HighScore", score);
+			PlayerPrefs.SetInt("HighScore", CurrentScore);
 			print("This is New High Score");
 		}
 	}

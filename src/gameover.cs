@@ -33,7 +33,7 @@ public class gameover : MonoBehaviour
 		if (iswin == true) {
 
 			// Scene 2 completes on contact alone. Later scenes also need cpcounter to equal the
-			// build index minus one, so scene 5 needs 4. Scene 15 accepts 14 or 15.
+			// build index minus one, so scene 5 needs 4.
 			if (Application.loadedLevel == 2) {
 
 				// A time scale of 0 stops deltaTime-driven motion, but Update keeps running.
@@ -42,8 +42,9 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 
 			
-				// Stores the build index minus one as "lvl", so finishing scene 4 writes 3.
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				// Stores the build index minus one as "lvl" where that raises it, so finishing scene 4
+				// writes 3.
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}
@@ -52,7 +53,7 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl") && Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl") && Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}
@@ -61,7 +62,7 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}
@@ -70,7 +71,7 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}
@@ -79,7 +80,7 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}
@@ -88,7 +89,7 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}
@@ -97,7 +98,7 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}
@@ -106,7 +107,7 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}if (PlayerPrefs.GetInt ("cpcounter") == 9 && Application.loadedLevel == 10) {
@@ -114,7 +115,7 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}if (PlayerPrefs.GetInt ("cpcounter") == 10 && Application.loadedLevel ==11) {
@@ -122,7 +123,7 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}
@@ -131,7 +132,7 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}if (PlayerPrefs.GetInt ("cpcounter") == 12 && Application.loadedLevel == 13) {
@@ -139,7 +140,7 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}if (PlayerPrefs.GetInt ("cpcounter") == 13 && Application.loadedLevel ==14) {
@@ -147,7 +148,7 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}if (PlayerPrefs.GetInt ("cpcounter") == 14 && Application.loadedLevel == 15) {
@@ -155,16 +156,16 @@ public class gameover : MonoBehaviour
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}
-			if (PlayerPrefs.GetInt ("cpcounter") == 15 && Application.loadedLevel == 15) {
+			if (PlayerPrefs.GetInt ("cpcounter") == 15 && Application.loadedLevel == 16) {
 
 				Levelcomplete.SetActive (true);
 				Time.timeScale =0;
 
-				if (Application.loadedLevel >= PlayerPrefs.GetInt ("lvl")) {
+				if (Application.loadedLevel > PlayerPrefs.GetInt ("lvl")) {
 					PlayerPrefs.SetInt ("lvl", Application.loadedLevel - 1);
 				}
 			}

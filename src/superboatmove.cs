@@ -61,9 +61,6 @@ public class superboatmove : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (speed < 0) {
-			speed =0;
-		}
 		// Acceleration is per frame: +2 each frame, so from rest speed reaches 56 on the 28th
 		// frame.
 		if (moveboat == true && speed < 55)
@@ -77,6 +74,9 @@ public class superboatmove : MonoBehaviour
 		{
 			speed -= 0.2f;
 
+		}
+		if (speed < 0) {
+			speed =0;
 		}
 
 		if (rightmov == true) {
@@ -145,7 +145,8 @@ public class superboatmove : MonoBehaviour
 	/// </summary>
 	public void OnCollisionEnter (Collision col )
 	{
-
+		// Any touch means the boat is down again, so it can jump.
+		IsGrounded = true;
 		if (col.collider.tag == "powerdown") {
 			health -= 5;
 			healthslider.value =health;
@@ -163,9 +164,10 @@ public class superboatmove : MonoBehaviour
 		if (IsGrounded == true) {
 			transform.Translate (Vector3.up * Time.deltaTime * 40f);
 			IsGrounded = false;
-			// Both cameras stay off until IsGrounded is true again, when OnGUI re-enables Main.
+			// Camera1 shows the jump until the next collision grounds the boat, when OnGUI gives the
+			// view back to Main.
 			Main.enabled = false;
-			Camera1.enabled = false;
+			Camera1.enabled = true;
 		}
 
 	}
@@ -220,12 +222,14 @@ public class superboatmove : MonoBehaviour
 		soundon.SetActive (false);
 		soundoff.SetActive (true);
 		AudioListener.pause =true;
+		PlayerPrefs.SetInt ("sound", 1);
 
 	}
 	public void soundofff(){
 		soundon.SetActive (true);
 		soundoff.SetActive (false);
 		AudioListener.pause =false;
+		PlayerPrefs.SetInt ("sound", 0);
 	}
 	public void LevelFailed()
 	{

@@ -3,8 +3,11 @@ using Xunit;
 
 public class PartsTests : Game
 {
-	static void Finish ()
+	// Touches the first checkpoints, then the finish line, and steps the frame that checks it.
+	static void Finish (int checkpoints)
 	{
+		for (int i = 0; i < checkpoints; i++)
+			Engine.Touch (Scenes.boat.gameObject, Scenes.checkpoints[i]);
 		Engine.Touch (Scenes.boat.gameObject, Scenes.finish.gameObject);
 		Frames (1);
 	}
@@ -40,16 +43,14 @@ public class PartsTests : Game
 	public void FinishCompletesSceneTwoOnTouchAndLaterScenesWithEnoughCheckpoints ()
 	{
 		Load (2);
-		Finish ();
+		Finish (0);
 		Assert.True (Scenes.finish.Levelcomplete.activeSelf);
 		Assert.Equal (0, Time.timeScale);
 		Assert.Equal (1, PlayerPrefs.GetInt ("lvl"));
 		Application.LoadLevel (3);
 		Frames (2);
-		foreach (GameObject checkpoint in Scenes.checkpoints)
-			Engine.Touch (Scenes.boat.gameObject, checkpoint);
 		PlayerPrefs.SetInt ("sound", 1);
-		Finish ();
+		Finish (2);
 		Assert.True (Scenes.finish.Levelcomplete.activeSelf);
 		Assert.Equal (2, PlayerPrefs.GetInt ("lvl"));
 		Assert.True (AudioListener.pause);
@@ -59,14 +60,31 @@ public class PartsTests : Game
 	public void TooFewCheckpointsCompleteNothingAndTheTouchIsSpent ()
 	{
 		Load (4);
-		Engine.Touch (Scenes.boat.gameObject, Scenes.checkpoints[0]);
-		Engine.Touch (Scenes.boat.gameObject, Scenes.checkpoints[1]);
-		Finish ();
+		Finish (2);
 		Assert.False (Scenes.finish.Levelcomplete.activeSelf);
 		Engine.Touch (Scenes.boat.gameObject, Scenes.checkpoints[2]);
 		Frames (1);
 		Assert.False (Scenes.finish.Levelcomplete.activeSelf);
-		Finish ();
+		Finish (0);
+		Assert.True (Scenes.finish.Levelcomplete.activeSelf);
+		Assert.Equal (3, PlayerPrefs.GetInt ("lvl"));
+	}
+
+	[Fact]
+	public void TheLastLevelCompletesWithFifteenCheckpoints ()
+	{
+		Load (16);
+		Finish (15);
+		Assert.True (Scenes.finish.Levelcomplete.activeSelf);
+		Assert.Equal (15, PlayerPrefs.GetInt ("lvl"));
+	}
+
+	[Fact]
+	public void ReplayingAnEarlierLevelNeverLowersLvl ()
+	{
+		PlayerPrefs.SetInt ("lvl", 3);
+		Load (3);
+		Finish (2);
 		Assert.True (Scenes.finish.Levelcomplete.activeSelf);
 		Assert.Equal (3, PlayerPrefs.GetInt ("lvl"));
 	}
@@ -88,6 +106,20 @@ public class PartsTests : Game
 		Engine.Step (1);
 		Assert.Equal ("00", Scenes.timer.text.text);
 		Assert.Equal (0, Scenes.timer.Seconds);
+	}
+
+	[Fact]
+	public void ScoreTakesTheFrameCountOnceASecondAndHighScoreSavesANewBest ()
+	{
+		Score.highscore = 0;
+		Load (2);
+		for (int i = 0; i < 4; i++)
+			Engine.Step (0.3f);
+		Assert.Equal (0, Scenes.score.CurrentScore);
+		Engine.Step (0.3f);
+		Assert.Equal (5, Scenes.score.CurrentScore);
+		Scenes.score.highScore ();
+		Assert.Equal (5, PlayerPrefs.GetInt ("HighScore"));
 	}
 
 	[Fact]

@@ -135,4 +135,51 @@ public class RaceTests : Game
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.True (Scenes.menu.levelspanel.activeSelf);
 	}
+
+	[Fact]
+	public void CoastingAndBrakingAtRestNeverMoveTheBoatBack ()
+	{
+		Load (2);
+		Scenes.boat.raceenter ();
+		Frames (1);
+		Scenes.boat.raceexit ();
+		Frames (20);
+		Vector3 rest = Scenes.boat.transform.position;
+		Scenes.boat.brkbtn ();
+		Frames (10);
+		Assert.Equal (rest, Scenes.boat.transform.position);
+	}
+
+	[Fact]
+	public void JumpShowsCamera1UntilTheBoatTouchesDownAndThenItCanJumpAgain ()
+	{
+		superboatmove.IsGrounded = true;
+		Load (2);
+		Frames (1);
+		Scenes.boat.jump ();
+		float up = Scenes.boat.transform.position.y;
+		Frames (1);
+		Assert.True (Scenes.boat.Camera1.enabled);
+		Assert.False (Scenes.boat.Main.enabled);
+		Engine.Touch (Scenes.boat.gameObject, Scenes.water);
+		Frames (1);
+		Assert.True (Scenes.boat.Main.enabled);
+		Assert.False (Scenes.boat.Camera1.enabled);
+		Scenes.boat.jump ();
+		Assert.True (Scenes.boat.transform.position.y > up);
+	}
+
+	[Fact]
+	public void RaceSoundButtonsStoreTheKeySoTheChoiceHolds ()
+	{
+		Load (2);
+		Scenes.boat.soundonn ();
+		Frames (1);
+		Assert.True (AudioListener.pause);
+		Assert.Equal (1, PlayerPrefs.GetInt ("sound"));
+		Scenes.boat.soundofff ();
+		Frames (1);
+		Assert.False (AudioListener.pause);
+		Assert.Equal (0, PlayerPrefs.GetInt ("sound"));
+	}
 }
