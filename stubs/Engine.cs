@@ -16,13 +16,15 @@ namespace UnityEngine
 		internal static List<string> sceneNames = new List<string> ();
 		static List<Action> sceneBuilds = new List<Action> ();
 		internal static int next = -1;
+		// Scaled seconds since the run began.
+		internal static float clock;
 		internal static List<KeyCode> keys = new List<KeyCode> ();
 
 		internal class Invoked
 		{
 			public MonoBehaviour behaviour;
 			public string method;
-			public float delay;
+			public float at;
 		}
 
 		// Forgets the scenes, their objects and all the engine's settings.
@@ -65,11 +67,11 @@ namespace UnityEngine
 		public static void Step (float seconds)
 		{
 			Time.deltaTime = seconds * Time.timeScale;
+			clock += Time.deltaTime;
 			Each ("Start");
 			Each ("Update");
 			foreach (Invoked call in invokes.ToArray ()) {
-				call.delay -= Time.deltaTime;
-				if (call.delay <= 0) {
+				if (clock >= call.at) {
 					invokes.Remove (call);
 					if (call.behaviour)
 						Send (call.behaviour, call.method);

@@ -103,7 +103,7 @@ namespace UnityEngine
 		// Calls methodName once time seconds of scaled time have passed.
 		public void Invoke (string methodName, float time)
 		{
-			Engine.invokes.Add (new Engine.Invoked { behaviour = this, method = methodName, delay = time });
+			Engine.invokes.Add (new Engine.Invoked { behaviour = this, method = methodName, at = Engine.clock + time });
 		}
 	}
 
