@@ -208,6 +208,7 @@ public class superboatmove : MonoBehaviour
 
 	public void menu(){
 		Application.LoadLevel("Menu");
+		Time.timeScale = 1;
 
 	}
 	void rateus(){

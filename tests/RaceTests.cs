@@ -117,12 +117,14 @@ public class RaceTests : Game
 		Assert.True (Scenes.boat.helpbar.activeSelf);
 		superboatmove before = Scenes.boat;
 		Scenes.boat.restart ();
-		Frames (1);
+		Frames (2);
 		Assert.Equal (3, Application.loadedLevel);
 		Assert.NotSame (before, Scenes.boat);
+		Scenes.boat.pause ();
 		Scenes.boat.menu ();
 		Frames (1);
 		Assert.Equal (1, Application.loadedLevel);
+		Assert.Equal (1, Time.timeScale);
 		Application.LoadLevel (4);
 		Frames (2);
 		Scenes.boat.pause ();
