@@ -39,7 +39,7 @@ public class superboatmove : MonoBehaviour
 		Main.enabled = true;
 		Camera1.enabled = false;
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
-		Screen. sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen. sleepTimeout = SleepTimeout.NeverSleep;
 		playCheck = false;
 		breakCheck=false;
 		powerdown.SetActive (false);
