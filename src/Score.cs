@@ -23,19 +23,19 @@ public class Score : MonoBehaviour
 		// The second argument is the fallback, so a missing HighScore key keeps the current static
 		// value.
 		highscore = PlayerPrefs.GetInt("HighScore", highscore);   
-		Score12();
+		UpdateScore();
 	}
 
 
 	// Update is called once per frame
  	void Update ()
 	{	
-		Score12();
+		UpdateScore();
 		t-=Time.deltaTime;
 		counter++;
 	}
 
-	public void Score12()
+	public void UpdateScore()
 	{
 
 		if(Time.timeScale == 1)
