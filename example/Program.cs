@@ -40,33 +40,33 @@ static class Program
 		int frames = 0;
 		for (; Application.loadedLevel == 0; frames++)
 			Frames (1);
-		Say ("1. splash: loadscript loaded scene {0} after {1:0.00} s, time scale {2}", Application.loadedLevel, frames / 60f, Time.timeScale);
+		Say ("splash: loadscript loaded scene {0} after {1:0.00} s, time scale {2}", Application.loadedLevel, frames / 60f, Time.timeScale);
 
 		Frames (1);
 		Mainmenue menu = Scenes.menu;
 		menu.soundonn ();
 		Frames (1);
-		Say ("6. menu sound off: muted {0}, sound-off icon {1}", AudioListener.pause, menu.soundoff.activeSelf);
+		Say ("menu sound off: muted {0}, sound-off icon {1}", AudioListener.pause, menu.soundoff.activeSelf);
 		menu.soundofff ();
 		Frames (1);
-		Say ("   menu sound on: muted {0}, sound-on icon {1}", AudioListener.pause, menu.soundon.activeSelf);
+		Say ("  menu sound on: muted {0}, sound-on icon {1}", AudioListener.pause, menu.soundon.activeSelf);
 		Engine.Press (KeyCode.Escape);
 		Frames (1);
-		Say ("5. Escape: quit panel {0}, hud {1}", menu.quitpanel.activeSelf, menu.hud.activeSelf);
+		Say ("Escape: quit panel {0}, hud {1}", menu.quitpanel.activeSelf, menu.hud.activeSelf);
 		Engine.Press (KeyCode.Escape);
 		Frames (1);
-		Say ("   Escape again: quit panel {0}, hud {1}", menu.quitpanel.activeSelf, menu.hud.activeSelf);
-		Say ("7. rate us:");
+		Say ("  Escape again: quit panel {0}, hud {1}", menu.quitpanel.activeSelf, menu.hud.activeSelf);
+		Say ("rate us:");
 		menu.rateus ();
 		menu.play ();
-		Say ("2. play: hud {0}, level panel {1}", menu.hud.activeSelf, menu.levelspanel.activeSelf);
+		Say ("play: hud {0}, level panel {1}", menu.hud.activeSelf, menu.levelspanel.activeSelf);
 		menu.levelselection (3);
-		Say ("3. level 3 picked: loading panel {0}", menu.loading.activeSelf);
+		Say ("level 3 picked: loading panel {0}", menu.loading.activeSelf);
 		Frames (2);
 
 		superboatmove boat = Scenes.boat;
 		Transform at = boat.transform;
-		Say ("8. race scene {0} starts: view {1}, {2}, sleep timeout {3}, failed panel {4}, environment {5}, levlshow {6}",
+		Say ("race scene {0} starts: view {1}, {2}, sleep timeout {3}, failed panel {4}, environment {5}, levlshow {6}",
 			Application.loadedLevel, View (boat), Screen.orientation, Screen.sleepTimeout, boat.powerdown.activeSelf, boat.Envirnoment.activeSelf, superboatmove.levlshow);
 		boat.raceenter ();
 		Frames (59);
@@ -75,7 +75,7 @@ static class Program
 		Frames (59);
 		double coasting = Speed (at);
 		boat.brkbtn ();
-		Say ("9. drive: race held 1 s -> {0:0.0} u/s, coasting 1 s -> {1:0.0}, brake -> {2:0.0}; now {3:0.0} units along z", top, coasting, Speed (at), at.position.z);
+		Say ("drive: race held 1 s -> {0:0.0} u/s, coasting 1 s -> {1:0.0}, brake -> {2:0.0}; now {3:0.0} units along z", top, coasting, Speed (at), at.position.z);
 		boat.rightenter ();
 		Frames (60);
 		boat.rightexit ();
@@ -88,51 +88,51 @@ static class Program
 		Input.acceleration = new Vector3 (0.3f, 0, 0);
 		Frames (60);
 		Input.acceleration = new Vector3 ();
-		Say ("10. steer: right 1 s -> heading {0:0.0}, left 0.5 s -> {1:0.0}; tilt control, turn buttons shown {2}; tilt 0.3 for 1 s -> {3:0.0}",
+		Say ("steer: right 1 s -> heading {0:0.0}, left 0.5 s -> {1:0.0}; tilt control, turn buttons shown {2}; tilt 0.3 for 1 s -> {3:0.0}",
 			right, left, boat.rbtn.activeSelf, at.eulerAngles.y);
 		boat.jump ();
-		Say ("11. jump: {0:0.00} units up, view {1}", at.position.y, View (boat));
+		Say ("jump: {0:0.00} units up, view {1}", at.position.y, View (boat));
 		Frames (20);
 		Engine.Touch (boat.gameObject, Scenes.water);
 		Frames (1);
-		Say ("    lands on the water: view {0}", View (boat));
+		Say ("  lands on the water: view {0}", View (boat));
 		boat.pause ();
-		Say ("13. pause: panel {0}, time scale {1}", boat.pausepannal.activeSelf, Time.timeScale);
+		Say ("pause: panel {0}, time scale {1}", boat.pausepannal.activeSelf, Time.timeScale);
 		Frames (30);
 		boat.resume ();
 		boat.help ();
-		Say ("    resume: panel {0}, time scale {1}; help shown {2}", boat.pausepannal.activeSelf, Time.timeScale, boat.helpbar.activeSelf);
+		Say ("  resume: panel {0}, time scale {1}; help shown {2}", boat.pausepannal.activeSelf, Time.timeScale, boat.helpbar.activeSelf);
 		boat.soundonn ();
 		Frames (1);
-		Say ("14. race sound off: muted {0} on the next frame, sound-off icon {1}", AudioListener.pause, boat.soundoff.activeSelf);
+		Say ("race sound off: muted {0} on the next frame, sound-off icon {1}", AudioListener.pause, boat.soundoff.activeSelf);
 		double spin = Scenes.coin.transform.eulerAngles.y;
 		Engine.Touch (boat.gameObject, Scenes.coin);
 		Frames (1);
-		Say ("15. coin (it had spun to {0:0} degrees): coin text {1}, coin removed {2}", spin, Scenes.coins.cointxt.text, !Scenes.coin);
+		Say ("coin (it had spun to {0:0} degrees): coin text {1}, coin removed {2}", spin, Scenes.coins.cointxt.text, !Scenes.coin);
 		Engine.Touch (boat.gameObject, Scenes.hazard);
-		Say ("12. hazard: health slider {0}, failed panel {1}", boat.healthslider.value, boat.powerdown.activeSelf);
-		Say ("18. timer: {0}", Scenes.timer.text.text);
+		Say ("hazard: health slider {0}, failed panel {1}", boat.healthslider.value, boat.powerdown.activeSelf);
+		Say ("timer: {0}", Scenes.timer.text.text);
 		Vector3 gap = Scenes.follow.transform.position - at.position;
-		Say ("20. camera: {0:0.00} units behind the boat, {1:0.00} above", Math.Sqrt (gap.x * gap.x + gap.z * gap.z), gap.y);
+		Say ("camera: {0:0.00} units behind the boat, {1:0.00} above", Math.Sqrt (gap.x * gap.x + gap.z * gap.z), gap.y);
 		float low = 3, high = 3;
 		for (int i = 0; i < 120; i++) {
 			Frames (1);
 			low = Math.Min (low, Scenes.block.transform.position.y);
 			high = Math.Max (high, Scenes.block.transform.position.y);
 		}
-		Say ("21. block: from 3 down to {0:0.00} and up to {1:0.00}, now {2:0.00}", low, high, Scenes.block.transform.position.y);
+		Say ("block: from 3 down to {0:0.00} and up to {1:0.00}, now {2:0.00}", low, high, Scenes.block.transform.position.y);
 
 		Engine.Touch (boat.gameObject, Scenes.checkpoints[0]);
-		Say ("16. checkpoint: cpcounter {0}, checkpoint removed {1}", PlayerPrefs.GetInt ("cpcounter"), !Scenes.checkpoints[0]);
+		Say ("checkpoint: cpcounter {0}, checkpoint removed {1}", PlayerPrefs.GetInt ("cpcounter"), !Scenes.checkpoints[0]);
 		Engine.Touch (boat.gameObject, Scenes.finish.gameObject);
 		Frames (1);
-		Say ("17. finish with 1 checkpoint: complete {0}", Scenes.finish.Levelcomplete.activeSelf);
+		Say ("finish with 1 checkpoint: complete {0}", Scenes.finish.Levelcomplete.activeSelf);
 		Engine.Touch (boat.gameObject, Scenes.checkpoints[1]);
 		Engine.Touch (boat.gameObject, Scenes.finish.gameObject);
 		Frames (1);
-		Say ("    with 2: complete {0}, time scale {1}, lvl {2}", Scenes.finish.Levelcomplete.activeSelf, Time.timeScale, PlayerPrefs.GetInt ("lvl"));
+		Say ("  with 2: complete {0}, time scale {1}, lvl {2}", Scenes.finish.Levelcomplete.activeSelf, Time.timeScale, PlayerPrefs.GetInt ("lvl"));
 		Scenes.score.highScore ();
-		Say ("19. score {0}, high score saved {1}", Scenes.score.CurrentScore, PlayerPrefs.GetInt ("HighScore"));
+		Say ("score {0}, high score saved {1}", Scenes.score.CurrentScore, PlayerPrefs.GetInt ("HighScore"));
 
 		boat.Next ();
 		Frames (2);
@@ -140,9 +140,9 @@ static class Program
 		string unlocked = "";
 		foreach (GameObject button in menu.lvlbtns)
 			unlocked += button.GetComponent<Button> ().interactable ? "1" : "0";
-		Say ("4. Next: scene {0}, level panel {1}, level buttons {2}, muted {3}", Application.loadedLevel, menu.levelspanel.activeSelf, unlocked, AudioListener.pause);
+		Say ("Next: scene {0}, level panel {1}, level buttons {2}, muted {3}", Application.loadedLevel, menu.levelspanel.activeSelf, unlocked, AudioListener.pause);
 		menu.quit ();
 		menu.yes ();
-		Say ("   quit: quit panel {0}; yes: quit {1}", menu.quitpanel.activeSelf, Engine.quit);
+		Say ("  quit: quit panel {0}; yes: quit {1}", menu.quitpanel.activeSelf, Engine.quit);
 	}
 }
